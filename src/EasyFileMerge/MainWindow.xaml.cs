@@ -61,15 +61,12 @@ namespace EasyFileMerge
 
         private List<string> getLinesFromFile(string fileName)
         {
-            List<string> linesList = File.ReadAllLines(fileName).ToList();
-            return linesList;
+            return File.ReadAllLines(fileName).ToList();
         }
 
         private List<string> GetFileNamesFromFolder()
         {
-            List<string> fileList = Directory.GetFiles(SourceFolder).ToList();
-
-            return fileList;
+            return Directory.GetFiles(SourceFolder).ToList();
         }
 
         #endregion
