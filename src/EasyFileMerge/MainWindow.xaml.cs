@@ -96,13 +96,11 @@ namespace EasyFileMerge
                 {
                     using (StreamWriter sw = File.CreateText(fileCreationPath))
                     {
-                        var fileCollection = GetFileNamesFromFolder();
-                        foreach (var file in fileCollection)
+                        foreach (var file in GetFileNamesFromFolder())
                         {
                             try
                             {
-                                var linesFromFile = getLinesFromFile(file);
-                                foreach (var line in linesFromFile)
+                                foreach (var line in getLinesFromFile(file))
                                 {
                                     sw.WriteLine(line);
                                 }
@@ -133,8 +131,7 @@ namespace EasyFileMerge
         private void btnOpenFileBrowser_Click(object sender, RoutedEventArgs e)
         {
             FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
-            DialogResult result = folderBrowserDialog.ShowDialog();
-            if (result == System.Windows.Forms.DialogResult.OK)
+            if (folderBrowserDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 SourceFolder = folderBrowserDialog.SelectedPath;
             }
